@@ -131,6 +131,19 @@ namespace LoveQuotes.Tests
         }
 
         [Fact]
+        public void ResumeLoadsTheQuotesOnlyWhenNotLoaded()
+        {
+            var count = Count;
+            PhoneApplicationService.Current.RaiseDeactivated();
+            PhoneApplicationService.Current.RaiseActivated();
+            Assert.Equal(count, Count);
+
+            NewProcess();
+            PhoneApplicationService.Current.RaiseActivated();
+            Assert.Equal(count, Count);
+        }
+
+        [Fact]
         public void FailuresRaiseTheirEvents()
         {
             var failed = false;

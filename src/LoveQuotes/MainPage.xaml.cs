@@ -21,7 +21,8 @@ namespace LoveQuotes
 
         private void MainPageLoaded(object sender, RoutedEventArgs e)
         {
-            TextFileReader.ReadFile();
+            if (!App.ViewModel.IsLoveQuotesLoaded)
+                App.ViewModel.LoadLoveQuotes();
             _loveQuoteIndex = new Random().Next(0, App.ViewModel.ListLoveQuotes.Count);
             _LoadPickupLine();
         }

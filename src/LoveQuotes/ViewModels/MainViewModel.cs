@@ -28,6 +28,7 @@ namespace LoveQuotes.ViewModels
         public void LoadLoveQuotes()
         {
             TextFileReader.ReadFile();
+            IsLoveQuotesLoaded = true;
         }
     }
 }
